@@ -72,5 +72,51 @@ namespace jQueryPad.Tests
 			Assert.Equal(page, ReadPage(first));
 			Assert.Contains("<p>changed</p>", ReadPage(viewModel.CurrentSource));
 		}
+
+		private class RecordingFileManager : IFileManager
+		{
+			public Uri Saved;
+
+			public void Save(Uri current)
+			{
+				Saved = current;
+			}
+		}
+
+		[Fact]
+		public void SaveRendersTheEditorTextFirstAndHandsOnItsPage()
+		{
+			var fileManager = new RecordingFileManager();
+			EditorViewModel viewModel = Start(fileManager);
+			viewModel.Refresh.Execute(null);
+			viewModel.Html = "<p>not rendered yet</p>";
+
+			viewModel.Save.Execute(null);
+
+			Assert.Equal(viewModel.CurrentSource, fileManager.Saved);
+			Assert.Contains("<p>not rendered yet</p>", ReadPage(fileManager.Saved));
+		}
+
+		[Fact]
+		public void BrowserButtonsOpenTheAddressInTheirBrowsers()
+		{
+			EditorViewModel viewModel = Start(new FileManager());
+
+			Assert.Equal(new[] { "Chrome", "Firefox" }, viewModel.Browsers.Select(b => b.Name).OrderBy(n => n));
+
+			// The browsers here are touch, so the address becomes a file of that name.
+			string address = Path.Combine(_outputPath, "an address");
+			Directory.CreateDirectory(_outputPath);
+			viewModel.Browsers.First().Open.Execute(address);
+			for (int i = 0; i < 100 && !File.Exists(address); i++)
+				Thread.Sleep(100);
+			Assert.True(File.Exists(address));
+		}
+
+		[Fact]
+		public void StartFailsOnAMissingTemplate()
+		{
+			Assert.ThrowsAny<IOException>(() => new PreviewBuilder(Path.Combine(_outputPath, "Missing.vm")));
+		}
 	}
 }
