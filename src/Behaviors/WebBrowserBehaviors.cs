@@ -12,12 +12,12 @@ namespace jQueryPad.Behaviors
 	{
 		public static readonly DependencyProperty SourceProperty = DependencyProperty.RegisterAttached("Source", typeof (Uri), typeof (WebBrowserBehaviors), new UIPropertyMetadata(null, SourceSet));
 		
-		public static string GetSource(DependencyObject obj)
+		public static Uri GetSource(DependencyObject obj)
 		{
-			return (string) obj.GetValue(SourceProperty);
+			return (Uri) obj.GetValue(SourceProperty);
 		}
 		
-		public static void SetSource(DependencyObject obj, string value)
+		public static void SetSource(DependencyObject obj, Uri value)
 		{
 			obj.SetValue(SourceProperty, value);
 		}

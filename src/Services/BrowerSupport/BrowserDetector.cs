@@ -13,17 +13,19 @@ namespace jQueryPad.Services.BrowerSupport
 		/// </summary>
 		public IEnumerable<Browser> GetBrowsers()
 		{
-			RegistryKey appPathsKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\App Paths");
-			string[] paths = appPathsKey.GetSubKeyNames();
-
-			foreach (string path in paths)
+			using (RegistryKey appPathsKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\App Paths"))
 			{
-				if (path.StartsWith("Firefox", StringComparison.InvariantCultureIgnoreCase))
-					yield return new Browser("Firefox", appPathsKey.OpenSubKey(path).GetValue("").ToString());
-				if (path.StartsWith("IExplor", StringComparison.InvariantCultureIgnoreCase))
-					yield return new Browser("Internet Explorer", appPathsKey.OpenSubKey(path).GetValue("").ToString());
-				if (path.StartsWith("chrome", StringComparison.InvariantCultureIgnoreCase))
-					yield return new Browser("Chrome", appPathsKey.OpenSubKey(path).GetValue("").ToString());
+				string[] paths = appPathsKey.GetSubKeyNames();
+
+				foreach (string path in paths)
+				{
+					if (path.StartsWith("Firefox", StringComparison.InvariantCultureIgnoreCase))
+						yield return new Browser("Firefox", Registry.GetValue(appPathsKey.Name + "\\" + path, "", null).ToString());
+					if (path.StartsWith("IExplor", StringComparison.InvariantCultureIgnoreCase))
+						yield return new Browser("Internet Explorer", Registry.GetValue(appPathsKey.Name + "\\" + path, "", null).ToString());
+					if (path.StartsWith("chrome", StringComparison.InvariantCultureIgnoreCase))
+						yield return new Browser("Chrome", Registry.GetValue(appPathsKey.Name + "\\" + path, "", null).ToString());
+				}
 			}
 		}
 	}
