@@ -34,7 +34,6 @@ namespace jQueryPad.Services.Preview
 
 		public Uri Render(string html, string javascript)
 		{
-			Uri uri;
 			// A fresh folder for each render leaves earlier pages and their jQuery copies
 			// untouched, for example <OutputPath>\<guid>\Page.html.
 			string sandboxDirectoryPath = Path.Combine(OutputPath, Guid.NewGuid().ToString());
@@ -54,12 +53,10 @@ namespace jQueryPad.Services.Preview
 			var stringWriter = new StringWriter();
 			_template.Merge(context, stringWriter);
 
-			sandboxDirectoryPath = Path.Combine(sandboxDirectoryPath, "Page.html");
-			File.WriteAllText(sandboxDirectoryPath, stringWriter.ToString());
+			string pagePath = Path.Combine(sandboxDirectoryPath, "Page.html");
+			File.WriteAllText(pagePath, stringWriter.ToString());
 
-			uri = UriHelper.UriFromLocalPath(sandboxDirectoryPath);
-
-			return uri;
+			return UriHelper.UriFromLocalPath(pagePath);
 		}
 	}
 }
