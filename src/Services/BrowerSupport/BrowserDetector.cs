@@ -15,16 +15,14 @@ namespace jQueryPad.Services.BrowerSupport
 		{
 			using (RegistryKey appPathsKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\App Paths"))
 			{
-				string[] paths = appPathsKey.GetSubKeyNames();
-
-				foreach (string path in paths)
+				foreach (string subKeyName in appPathsKey.GetSubKeyNames())
 				{
-					if (path.StartsWith("Firefox", StringComparison.InvariantCultureIgnoreCase))
-						yield return new Browser("Firefox", Registry.GetValue(appPathsKey.Name + "\\" + path, "", null).ToString());
-					if (path.StartsWith("IExplor", StringComparison.InvariantCultureIgnoreCase))
-						yield return new Browser("Internet Explorer", Registry.GetValue(appPathsKey.Name + "\\" + path, "", null).ToString());
-					if (path.StartsWith("chrome", StringComparison.InvariantCultureIgnoreCase))
-						yield return new Browser("Chrome", Registry.GetValue(appPathsKey.Name + "\\" + path, "", null).ToString());
+					if (subKeyName.StartsWith("Firefox", StringComparison.InvariantCultureIgnoreCase))
+						yield return new Browser("Firefox", Registry.GetValue(appPathsKey.Name + "\\" + subKeyName, "", null).ToString());
+					if (subKeyName.StartsWith("IExplor", StringComparison.InvariantCultureIgnoreCase))
+						yield return new Browser("Internet Explorer", Registry.GetValue(appPathsKey.Name + "\\" + subKeyName, "", null).ToString());
+					if (subKeyName.StartsWith("chrome", StringComparison.InvariantCultureIgnoreCase))
+						yield return new Browser("Chrome", Registry.GetValue(appPathsKey.Name + "\\" + subKeyName, "", null).ToString());
 				}
 			}
 		}
